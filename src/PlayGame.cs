@@ -106,6 +106,8 @@ public class PlayGame : MonoBehaviour
 		buttonHintAds.GetComponent<Button>().interactable = true;							// Reload Hint Ads
 		buttonHintAds.SetActive(false);														// Hidden button Hint Ads
 		txtHintNotFree.SetActive(false);													// Hide text click to view ads
+		updateScore();																		// Show score and highscore when start game
+		updateHighScore();
 		txtCategory.text = GameController.Main.SetCategoryCurrentNameInStartGame(PlayerPrefs.GetInt("categoryID"),PlayerPrefs.GetInt("languageID")); 									// Show name category start game
 		// A space is not treated as a wrong guess, but check(' ') still runs. That reveals any
 		// space characters in multi-word answers.

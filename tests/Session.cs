@@ -45,6 +45,16 @@ public sealed class Session : IDisposable {
 		get { return Text ("wordIndicatorGameOver"); }
 	}
 
+	/// <summary>Taps every letter of the word once, which wins the round.</summary>
+	public string Win () {
+		return Do (Word.Distinct ().Select (c => "tap " + c).ToArray ());
+	}
+
+	/// <summary>Taps nine letters that the word does not hold, which loses the round.</summary>
+	public string Lose () {
+		return Do ("ABCDEFGHIJKLMNOPQRSTUVWXYZ".Except (Word).Take (9).Select (c => "tap " + c).ToArray ());
+	}
+
 	public static string Text (string name) {
 		return GameObject.All ().First (g => g.name == name).GetComponent<UnityEngine.UI.Text> ().text;
 	}
