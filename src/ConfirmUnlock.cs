@@ -73,9 +73,9 @@ public class ConfirmUnlock : MonoBehaviour {
 
 				countAdsToUnlock.text = PlayerPrefs.GetInt ("Cate06CountLock") + string.Empty;
 
-				// The counter starts at 0, so the sixth OK press (count 6) unlocks; the stored
-				// count persists between sessions.
-				if (PlayerPrefs.GetInt ("Cate06CountLock") > 5) {
+				// The counter starts at 0, so the countToUnLock-th OK press unlocks, the same rule
+				// as MenuCategory; the stored count persists between sessions.
+				if (PlayerPrefs.GetInt ("Cate06CountLock") >= GameController.Main.countToUnLock) {
 					doneCheckUnlock ();
 				}
 			}
@@ -85,7 +85,7 @@ public class ConfirmUnlock : MonoBehaviour {
 
 				countAdsToUnlock.text = PlayerPrefs.GetInt ("Cate07CountLock") + string.Empty;
 
-				if (PlayerPrefs.GetInt ("Cate07CountLock") > 5) {
+				if (PlayerPrefs.GetInt ("Cate07CountLock") >= GameController.Main.countToUnLock) {
 					doneCheckUnlock ();
 				}
 			}

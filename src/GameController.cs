@@ -230,31 +230,31 @@ public class GameController : MonoBehaviour {
 		if(langID == 2){
 			switch(cateID){
 			case 0:
-				categoryName = "Random";
+				categoryName = "Aléatoire";
 				break;
 			case 1:
-				categoryName = "Gesundheit und Anatomie";
+				categoryName = "Santé et Anatomie";
 				break;
 			case 2:
-				categoryName = "Möbel und Geräte";
+				categoryName = "Meubles et Équipement";
 				break;
 			case 3:
-				categoryName = "Pflanze";
+				categoryName = "Plante";
 				break;
 			case 4:
-				categoryName = "Tier und Fisch";
+				categoryName = "Animaux et Poissons";
 				break;
 			case 5:
-				categoryName = "Job und Beruf";
+				categoryName = "Métiers et Professions";
 				break;
 			case 6:
-				categoryName = "Verkehr";
+				categoryName = "Transport";
 				break;
 			case 7:
-				categoryName = "Gefühle und Emotionen";
+				categoryName = "Sentiments et Émotions";
 				break;
 			default:
-				categoryName = "Gesundheit und Anatomie";
+				categoryName = "Santé et Anatomie";
 				break;
 			}
 		}

@@ -66,7 +66,7 @@ public class MenuCategory : MonoBehaviour {
 				// Stays locked while the stored count is below countToUnLock. The count defaults
 				// to 0.
 				if (PlayerPrefs.GetInt ("Cate06CountLock") < GameController.Main.countToUnLock) {
-					// ScreenCurrent codes used here: 2 is home, 3 is unlock confirm, 4 is the
+					// ScreenCurrent codes used here: 2 is the category list, 3 is unlock confirm, 4 is the
 					// no-connection alert, and 5 is gameplay.
 					PlayerPrefs.SetInt ("ScreenCurrent", 3);
 					// Records which category the confirm dialog is unlocking. ConfirmUnlock reads
@@ -144,7 +144,7 @@ public class MenuCategory : MonoBehaviour {
 	}
  
 	/// <summary>
-	/// Replays whatever category is saved, without changing categoryID or ScreenCurrent.
+	/// Replays whatever category is saved, without changing categoryID; 5 marks gameplay.
 	/// </summary>
 	public void btnPlay()
 	{
@@ -154,6 +154,7 @@ public class MenuCategory : MonoBehaviour {
 		PlayGame.Play.startGame ();
 		StartCoroutine (MenuController.DelayButton (Button_Play));
 		StartCoroutine (menuCategoryHide_menuGamePlay_Show ());
+		PlayerPrefs.SetInt ("ScreenCurrent", 5);
 	}
 
 	public void btnBack()
@@ -161,7 +162,7 @@ public class MenuCategory : MonoBehaviour {
         SoundController.SoundCtl.soundInButton();
 		StartCoroutine (MenuController.DelayButton (Button_Back));
 		StartCoroutine (menuCategoryHide_menuHome_Show ());
-		PlayerPrefs.SetInt ("ScreenCurrent", 2);
+		PlayerPrefs.SetInt ("ScreenCurrent", 1);
 	}
 
 	/// <summary>

@@ -279,8 +279,7 @@ public class PlayGame : MonoBehaviour
 		checkMedal();																		// Show medal icon by score
 		SoundController.SoundCtl.soundInWin();												// Play Sound small win
 		StartCoroutine(DelayGameOver());
-		// A win adds one to the round here, and btnNextGame adds one again before the next round
-		// starts.
+		// A win adds one to the round here, once for each round won.
 		updateRound();																		// Update round + 1 when win game
 	}
 	
@@ -451,7 +450,6 @@ public class PlayGame : MonoBehaviour
 		StartCoroutine(MenuController.DelayButton(buttonNext));
 		StartCoroutine(DelaybtnNextGame());
 		PlayerPrefs.SetInt("ScreenCurrent",5);		
-		updateRound();
 		// The rate prompt is checked after each round won, using the flag set once in
 		// RateAppController.Awake.
 		if(RateAppController.Rate.showRate) {
