@@ -26,6 +26,7 @@ public class MobileNativeRateUs {
 	}
 
 	public void Start () {
+		Console.WriteLine ("[rate] " + title);
 		GameObject dialog = new GameObject ("RateDialog");
 		Label (dialog, "title").text = title;
 		Label (dialog, "message").text = message;

@@ -21,6 +21,9 @@ namespace UnityEngine {
 			obj.destroyed = true;
 			GameObject g = obj as GameObject;
 			if (g != null) {
+				foreach (GameObject part in g.transform.SelfAndBelow ()) {
+					part.destroyed = true;
+				}
 				g.transform.SetParent (null);
 				PlayerLoop.roots.Remove (g);
 			}
@@ -183,7 +186,9 @@ namespace UnityEngine {
 		}
 
 		public static void Reset () {
-			roots.Clear ();
+			foreach (GameObject g in roots.ToList ()) {
+				Object.Destroy (g);
+			}
 			behaviours.Clear ();
 			routines.Clear ();
 			repeats.Clear ();

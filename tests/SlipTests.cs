@@ -52,6 +52,7 @@ public class SlipTests {
 			string screen = game.Do ("tap buttonOK");
 			Assert.Contains ("Category6: [spriteCategoryUnLock]", screen);
 			Assert.DoesNotContain ("buttonOK", screen);
+			Assert.Contains ("txtCategory: Transportation", game.Do ("tap Category6"));
 		}
 	}
 }
