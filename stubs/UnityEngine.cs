@@ -196,6 +196,7 @@ namespace UnityEngine {
 			running = false;
 			Input.NextFrame ();
 			GUI.buttons.Clear ();
+			GUI.tapped = null;
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			Application.loadedLevelName = "Main";
 			Application.hasQuit = false;

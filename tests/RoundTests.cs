@@ -67,6 +67,19 @@ public class RoundTests {
 	}
 
 	[Fact]
+	public void MedalFollowsTheScoreBands () {
+		using (Session game = new Session ()) {
+			game.Launch ();
+			int[] scores = { 99, 100, 299, 300, 499, 500, 699, 700, 899, 900 };
+			for (int i = 0; i < scores.Length; i++) {
+				GameController.Main.score = scores [i];
+				PlayGame.Play.checkMedal ();
+				Assert.Equal ("iconMedal" + (i + 1) / 2, PlayGame.Play.iconMedal.sprite.name);
+			}
+		}
+	}
+
+	[Fact]
 	public void GermanKeysPlayGermanWords () {
 		using (Session game = new Session ()) {
 			game.Launch ();
