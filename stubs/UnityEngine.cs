@@ -42,7 +42,7 @@ namespace UnityEngine {
 		public string tag = "Untagged";
 		public bool activeSelf = true;
 		public readonly Transform transform;
-		public readonly List<Component> components = new List<Component> ();
+		readonly List<Component> components = new List<Component> ();
 		internal bool keepOnLoad;
 
 		public GameObject (string name) {
@@ -139,7 +139,6 @@ namespace UnityEngine {
 	}
 
 	public class Behaviour : Component {
-		public bool enabled = true;
 	}
 
 	public class Coroutine {
@@ -239,7 +238,7 @@ namespace UnityEngine {
 			behaviours.RemoveAll (b => !Live (b));
 			WakeAndStart ();
 			Input.NextFrame ();
-			List<MonoBehaviour> active = behaviours.Where (b => b.enabled && b.gameObject.activeInHierarchy).ToList ();
+			List<MonoBehaviour> active = behaviours.Where (b => b.gameObject.activeInHierarchy).ToList ();
 			foreach (MonoBehaviour b in active) {
 				Call (b, "Update");
 			}
