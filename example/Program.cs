@@ -126,7 +126,7 @@ public class Player {
 	bool OnScreen (GameObject g) {
 		for (Transform t = g.transform; t != null; t = t.parent) {
 			bool shownForward;
-			if (!t.gameObject.activeSelf || t.gameObject.destroyed || panels.TryGetValue (t.gameObject, out shownForward) && t.GetComponent<DOTweenAnimation> ().playedForward != shownForward) {
+			if (!t.gameObject.activeSelf || panels.TryGetValue (t.gameObject, out shownForward) && t.GetComponent<DOTweenAnimation> ().playedForward != shownForward) {
 				return false;
 			}
 		}

@@ -288,19 +288,31 @@ namespace UnityEngine {
 			routines.Add (c);
 		}
 
-		static object Call (MonoBehaviour b, string method) {
-			for (Type t = b.GetType (); t != null && t != typeof(MonoBehaviour); t = t.BaseType) {
-				MethodInfo m = t.GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-				if (m != null) {
-					try {
-						return m.Invoke (b, null);
-					} catch (TargetInvocationException e) {
-						Console.Error.WriteLine ("[exception] " + e.InnerException);
-						return null;
-					}
+		// Each script's message methods, looked up once per type and name.
+		static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo> ();
+
+		static MethodInfo Message (Type type, string method) {
+			MethodInfo m;
+			if (!messages.TryGetValue ((type, method), out m)) {
+				for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType) {
+					m = t.GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
 				}
+				messages [(type, method)] = m;
 			}
-			return null;
+			return m;
+		}
+
+		static object Call (MonoBehaviour b, string method) {
+			MethodInfo m = Message (b.GetType (), method);
+			if (m == null) {
+				return null;
+			}
+			try {
+				return m.Invoke (b, null);
+			} catch (TargetInvocationException e) {
+				Console.Error.WriteLine ("[exception] " + e.InnerException);
+				return null;
+			}
 		}
 
 		internal static void LoadLevel () {
