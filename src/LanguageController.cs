@@ -109,11 +109,19 @@ public class LanguageController : MonoBehaviour {
 			GameName.sprite = GameName_English;
 			MenuHome.menuHome.setButtonLangFrench ();
 			MenuHome.menuHome.iconChooseEN.SetActive (true);
+			MenuHome.menuHome.iconChooseGE.SetActive (false);
+			MenuHome.menuHome.iconChooseFR.SetActive (false);
+		} else if (str_nameLanguage_txt == "German") {
+			GameName.sprite = GameName_German;
+			MenuHome.menuHome.setButtonLangGerman ();
+			MenuHome.menuHome.iconChooseEN.SetActive (false);
+			MenuHome.menuHome.iconChooseGE.SetActive (true);
 			MenuHome.menuHome.iconChooseFR.SetActive (false);
 		} else if (str_nameLanguage_txt == "French") {
 			GameName.sprite = GameName_French;
 			MenuHome.menuHome.setButtonLangEnglish ();
 			MenuHome.menuHome.iconChooseEN.SetActive (false);
+			MenuHome.menuHome.iconChooseGE.SetActive (false);
 			MenuHome.menuHome.iconChooseFR.SetActive (true);
 		}
 		languages [languageID].TryGetValue ("category_txt", out str_category_txt);

@@ -164,4 +164,15 @@ public class MenuHome : MonoBehaviour {
 		ImgButton_Rate.sprite = BtnRate_English;
 		ImgButton_MoreGame.sprite = BtnMore_English;
 	}
+	/// <summary>
+	/// Sets the buttons and sprites to the German state: English and French both stay clickable,
+	/// and the German sprites are shown.
+	/// </summary>
+	public void setButtonLangGerman() {
+		Button_LanguageEN.GetComponent<Button>().interactable = true;
+		Button_LanguageFR.GetComponent<Button>().interactable = true;
+		
+		ImgButton_Rate.sprite = BtnRate_German;
+		ImgButton_MoreGame.sprite = BtnMore_German;
+	}
 }

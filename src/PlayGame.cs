@@ -278,6 +278,7 @@ public class PlayGame : MonoBehaviour
 		iconWinFail.sprite = iconWin;														// Visable icon win
 		checkMedal();																		// Show medal icon by score
 		SoundController.SoundCtl.soundInWin();												// Play Sound small win
+		PlayerPrefs.SetInt("ScreenCurrent",8);
 		StartCoroutine(DelayGameOver());
 		// A win adds one to the round here, once for each round won.
 		updateRound();																		// Update round + 1 when win game

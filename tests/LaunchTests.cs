@@ -47,6 +47,13 @@ public class LaunchTests {
 			screen = game.Do ("tap Button_LanguageGE");
 			Assert.Contains ("iconChooseGE: [iconChooseGE]", screen);
 			Assert.DoesNotContain ("iconChooseFR", screen);
+			Assert.Contains ("GameName: [GameName_German]", screen);
+			Assert.Contains ("Button_Rate: [BtnRate_German]", screen);
+			Assert.Contains ("Button_MoreGame: [BtnMore_German]", screen);
+			screen = game.Do ("tap Button_LanguageFR");
+			Assert.Contains ("GameName: [GameName_French]", screen);
+			Assert.DoesNotContain ("iconChooseGE", screen);
+			game.Do ("tap Button_LanguageGE");
 			screen = game.Do ("tap Button_Start", "tap Category4");
 			Assert.Contains (game.Word, new[] { "TIGER", "LACHS", "HASE", "HAI", "BÄR" });
 			Assert.Contains ("letters_txt: Buchstaben", screen);

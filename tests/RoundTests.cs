@@ -166,6 +166,8 @@ public class RoundTests {
 			Assert.Contains ("buttonMenu, buttonHintFree", game.Do ("back"));
 			game.Lose ();
 			Assert.Contains ("buttonMenu, buttonHintFree", game.Do ("back"));
+			game.Win ();
+			Assert.Contains ("buttonMenu, buttonHintFree", game.Do ("back"));
 
 			game.Do ("tap buttonMenu", "tap buttonHome", "back");
 			Assert.Contains ("[quit]", game.Do ("tap Button_Quit"));

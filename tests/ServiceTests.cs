@@ -44,12 +44,11 @@ public class ServiceTests {
 	}
 
 	[Fact]
-	public void AdsStartOnTheFourthConnectedLaunch () {
+	public void AdsStartOnTheThirdConnectedLaunch () {
 		using (Session game = new Session ()) {
 			game.Launch ();
-			Assert.DoesNotContain ("[ads] banner", game.Do ("tap Button_Start", "tap Category1"));
 			game.Launch ();
-			game.Launch ();
+			Assert.DoesNotContain ("[ads] banner", game.Do ("tap Button_Start", "tap Category1", "tap buttonMenu"));
 			game.Launch ();
 			string screen = game.Do ("tap Button_Start", "tap Category1", "tap buttonMenu");
 			Assert.Contains ("[ads] banner 1 shown", screen);
