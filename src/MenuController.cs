@@ -138,12 +138,12 @@ public class MenuController : MonoBehaviour {
 
 	public void gameOver_Show ()
 	{
-		PlayGame.transform.GetComponent<DOTweenAnimation>().DOPlayForward ();
+		GameOver.transform.GetComponent<DOTweenAnimation>().DOPlayForward ();
 	}
 
 	public void gameOver_Hide ()
 	{
-		PlayGame.transform.GetComponent<DOTweenAnimation>().DOPlayBackwards ();
+		GameOver.transform.GetComponent<DOTweenAnimation>().DOPlayBackwards ();
 	}
 		
 

@@ -127,7 +127,10 @@ public class PopUpController : MonoBehaviour {
 	
 	public void Show_StartGame_Full() { 															                                // Show screen full	
 		// The ad index is read before it moves forward, so the ads rotate in order. For example,
-		// with count 3 the index goes 0, 1, 2, 3, 0.
+		// with count 3 the index goes 0, 1, 2, 3, 0. An index past a shorter feed starts again at 0.
+		if(PlayerPrefs.GetInt("id_Ad_Full") > PlayerPrefs.GetInt("count_Ad_Full")) {
+			PlayerPrefs.SetInt("id_Ad_Full",0);
+		}
 		txt_Image_Full = jsonResult["JaldeTra"][id_Ads_Full]["ads"]["ad"][PlayerPrefs.GetInt("id_Ad_Full")]["image"].ToString();
 		txt_Url_Full = jsonResult["JaldeTra"][id_Ads_Full]["ads"]["ad"][PlayerPrefs.GetInt("id_Ad_Full")]["url"].ToString();
 		if(PlayerPrefs.GetInt("id_Ad_Full") < PlayerPrefs.GetInt("count_Ad_Full")) {
@@ -148,9 +151,8 @@ public class PopUpController : MonoBehaviour {
 		yield return www;
 		if (www.texture != null)
 		{
-			// The rect is fixed at 970×1380. A downloaded image smaller than that makes
-			// Sprite.Create throw.
-			sprite_Full = Sprite.Create (www.texture, new Rect (0,0,970,1380), Vector2.zero);
+			// The rect is the downloaded image's own size.
+			sprite_Full = Sprite.Create (www.texture, new Rect (0,0,www.texture.width,www.texture.height), Vector2.zero);
 			ImageContent_Full.sprite = sprite_Full;
 		}
 		PopUp_Full.SetActive(true);

@@ -18,9 +18,9 @@ public class RateAppController : MonoBehaviour {
 		}
 		if(PlayerPrefs.GetInt("countForRate") >= PlayerPrefs.GetInt("checkRate") && PlayerPrefs.GetInt("checkRate") > 0) {
 			showRate = true;
-			// When the gap is reached, the counter goes back to 1, and the line after this one
-			// raises it to 2.
-			PlayerPrefs.SetInt("countForRate",1);
+			// When the gap is reached, the counter goes back to 0, and the line after this one
+			// raises it to 1.
+			PlayerPrefs.SetInt("countForRate",0);
 		}
 		PlayerPrefs.SetInt("countForRate",PlayerPrefs.GetInt("countForRate") + 1);
 		

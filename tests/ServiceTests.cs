@@ -87,6 +87,10 @@ public class ServiceTests {
 			Assert.Contains ("ChooseOK_Full, ChooseCancel_Full", game.Do ("wait 10"));
 			Assert.Contains ("[url] https://one.test/", game.Do ("tap ChooseOK_Full"));
 
+			File.AppendAllText (game.prefs, "int\tid_Ad_Full\t5\n");
+			game.Launch (popupUrl: once);
+			Assert.Contains ("[url] https://one.test/", game.Do ("wait 3", "tap ChooseOK_Full"));
+
 			game.Launch (popupUrl: once + ".missing");
 			Assert.DoesNotContain ("PopUp", string.Join (",", System.Linq.Enumerable.Select (UnityEngine.GameObject.All (), g => g.name)));
 			File.Delete (once);
