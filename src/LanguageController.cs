@@ -195,111 +195,111 @@ public class LanguageController : MonoBehaviour {
 		// The whole TextAsset is parsed at once. Malformed XML throws here, from inside Awake.
 		xmlDoc.LoadXml (languageXml.text);
 		
-		XmlNodeList levelsList = xmlDoc.GetElementsByTagName ("language"); // array of the level nodes.
+		XmlNodeList languageList = xmlDoc.GetElementsByTagName ("language"); // array of the language nodes.
 		// Each <language> element becomes one dictionary, added in document order.
-		foreach (XmlNode levelInfo in levelsList){
-			XmlNodeList levelcontent = levelInfo.ChildNodes;
+		foreach (XmlNode languageNode in languageList){
+			XmlNodeList languageContent = languageNode.ChildNodes;
 			// A new dictionary per language keeps one language's keys from overwriting another's.
 			obj = new Dictionary<string,string>();
 			// Child elements whose names are not checked below are silently ignored.
-			foreach (XmlNode levelsItens in levelcontent)
+			foreach (XmlNode languageItem in languageContent)
 			{
-				if (levelsItens.Name == "nameLanguage_txt" ){
+				if (languageItem.Name == "nameLanguage_txt" ){
 					// Dictionary.Add throws if the same tag appears twice inside one <language>
 					// element.
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "name_txt" ){
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "name_txt" ){
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if(levelsItens.Name == "category_txt"){
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if(languageItem.Name == "category_txt"){
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if(levelsItens.Name == "score_txt"){
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if(languageItem.Name == "score_txt"){
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if(levelsItens.Name == "highscore_txt"){
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if(languageItem.Name == "highscore_txt"){
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if(levelsItens.Name == "letters_txt"){
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if(languageItem.Name == "letters_txt"){
+					obj.Add(languageItem.Name,languageItem.InnerText);
                 }
-                if (levelsItens.Name == "round_txt") {
-                    obj.Add(levelsItens.Name, levelsItens.InnerText);
+                if (languageItem.Name == "round_txt") {
+                    obj.Add(languageItem.Name, languageItem.InnerText);
                 }
-                if (levelsItens.Name == "hint_free_txt"){
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+                if (languageItem.Name == "hint_free_txt"){
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "hint_notfree_txt"){
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "hint_notfree_txt"){
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
 
-				if (levelsItens.Name == "ratetitle_txt") {
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "ratetitle_txt") {
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "ratedescripbe_txt") {
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "ratedescripbe_txt") {
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "remindtitle_txt") {
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "remindtitle_txt") {
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "remindscripbe_txt") {
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "remindscripbe_txt") {
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "unlocktitle_txt") {
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "unlocktitle_txt") {
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "unlockdescripbe_txt") {
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "unlockdescripbe_txt") {
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "noconnectionunlock_txt") {
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "noconnectionunlock_txt") {
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "noconnectionhint_txt") {
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "noconnectionhint_txt") {
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
 
-                if (levelsItens.Name == "pause_txt") {
-                    obj.Add(levelsItens.Name, levelsItens.InnerText);
+                if (languageItem.Name == "pause_txt") {
+                    obj.Add(languageItem.Name, languageItem.InnerText);
                 }
-                if (levelsItens.Name == "win_txt") {
-                    obj.Add(levelsItens.Name, levelsItens.InnerText);
+                if (languageItem.Name == "win_txt") {
+                    obj.Add(languageItem.Name, languageItem.InnerText);
                 }
-                if (levelsItens.Name == "fail_txt") {
-                    obj.Add(levelsItens.Name, levelsItens.InnerText);
+                if (languageItem.Name == "fail_txt") {
+                    obj.Add(languageItem.Name, languageItem.InnerText);
                 }
-                if (levelsItens.Name == "medal_txt") {
-                    obj.Add(levelsItens.Name, levelsItens.InnerText);
+                if (languageItem.Name == "medal_txt") {
+                    obj.Add(languageItem.Name, languageItem.InnerText);
                 }
-                if (levelsItens.Name == "explain_txt") {
-                    obj.Add(levelsItens.Name, levelsItens.InnerText);
+                if (languageItem.Name == "explain_txt") {
+                    obj.Add(languageItem.Name, languageItem.InnerText);
                 }
-                if (levelsItens.Name == "confirm_quit_txt") {
-                    obj.Add(levelsItens.Name, levelsItens.InnerText);
+                if (languageItem.Name == "confirm_quit_txt") {
+                    obj.Add(languageItem.Name, languageItem.InnerText);
                 }
-                if (levelsItens.Name == "category_00"){
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+                if (languageItem.Name == "category_00"){
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "category_01"){
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "category_01"){
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "category_02"){
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "category_02"){
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "category_03"){
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "category_03"){
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "category_04"){
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "category_04"){
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "category_05"){
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "category_05"){
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "category_06"){
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "category_06"){
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
-				if (levelsItens.Name == "category_07"){
-					obj.Add(levelsItens.Name,levelsItens.InnerText);
+				if (languageItem.Name == "category_07"){
+					obj.Add(languageItem.Name,languageItem.InnerText);
 				}
 			}
 			languages.Add(obj);
