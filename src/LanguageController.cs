@@ -83,7 +83,7 @@ public class LanguageController : MonoBehaviour {
 	public Sprite flag_German;
 	public Sprite flag_French;
 
-	private Dictionary<string,string> obj;
+	private Dictionary<string,string> languageStrings;
 	private List<Dictionary<string,string>> languages = new List<Dictionary<string,string>>();
 
 	void Awake ()
@@ -200,109 +200,109 @@ public class LanguageController : MonoBehaviour {
 		foreach (XmlNode languageNode in languageList){
 			XmlNodeList languageContent = languageNode.ChildNodes;
 			// A new dictionary per language keeps one language's keys from overwriting another's.
-			obj = new Dictionary<string,string>();
+			languageStrings = new Dictionary<string,string>();
 			// Child elements whose names are not checked below are silently ignored.
 			foreach (XmlNode languageItem in languageContent)
 			{
 				if (languageItem.Name == "nameLanguage_txt" ){
 					// Dictionary.Add throws if the same tag appears twice inside one <language>
 					// element.
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "name_txt" ){
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if(languageItem.Name == "category_txt"){
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if(languageItem.Name == "score_txt"){
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if(languageItem.Name == "highscore_txt"){
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if(languageItem.Name == "letters_txt"){
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
                 }
                 if (languageItem.Name == "round_txt") {
-                    obj.Add(languageItem.Name, languageItem.InnerText);
+                    languageStrings.Add(languageItem.Name, languageItem.InnerText);
                 }
                 if (languageItem.Name == "hint_free_txt"){
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "hint_notfree_txt"){
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 
 				if (languageItem.Name == "ratetitle_txt") {
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "ratedescripbe_txt") {
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "remindtitle_txt") {
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "remindscripbe_txt") {
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "unlocktitle_txt") {
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "unlockdescripbe_txt") {
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "noconnectionunlock_txt") {
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "noconnectionhint_txt") {
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 
                 if (languageItem.Name == "pause_txt") {
-                    obj.Add(languageItem.Name, languageItem.InnerText);
+                    languageStrings.Add(languageItem.Name, languageItem.InnerText);
                 }
                 if (languageItem.Name == "win_txt") {
-                    obj.Add(languageItem.Name, languageItem.InnerText);
+                    languageStrings.Add(languageItem.Name, languageItem.InnerText);
                 }
                 if (languageItem.Name == "fail_txt") {
-                    obj.Add(languageItem.Name, languageItem.InnerText);
+                    languageStrings.Add(languageItem.Name, languageItem.InnerText);
                 }
                 if (languageItem.Name == "medal_txt") {
-                    obj.Add(languageItem.Name, languageItem.InnerText);
+                    languageStrings.Add(languageItem.Name, languageItem.InnerText);
                 }
                 if (languageItem.Name == "explain_txt") {
-                    obj.Add(languageItem.Name, languageItem.InnerText);
+                    languageStrings.Add(languageItem.Name, languageItem.InnerText);
                 }
                 if (languageItem.Name == "confirm_quit_txt") {
-                    obj.Add(languageItem.Name, languageItem.InnerText);
+                    languageStrings.Add(languageItem.Name, languageItem.InnerText);
                 }
                 if (languageItem.Name == "category_00"){
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "category_01"){
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "category_02"){
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "category_03"){
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "category_04"){
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "category_05"){
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "category_06"){
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 				if (languageItem.Name == "category_07"){
-					obj.Add(languageItem.Name,languageItem.InnerText);
+					languageStrings.Add(languageItem.Name,languageItem.InnerText);
 				}
 			}
-			languages.Add(obj);
+			languages.Add(languageStrings);
 		}
 	}
 
