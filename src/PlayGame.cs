@@ -433,11 +433,11 @@ public class PlayGame : MonoBehaviour
 	public void btnNewGame() {																// Button new game (when lose game => replay game)
 		SoundController.SoundCtl.soundInButton();										
 		StartCoroutine(MenuController.DelayButton(buttonNew_GameOver));	
-		StartCoroutine(DelaybtnbtnNewGame());
+		StartCoroutine(DelaybtnNewGame());
 		PlayerPrefs.SetInt("ScreenCurrent",5);		
 	}
 	
-	IEnumerator DelaybtnbtnNewGame() {
+	IEnumerator DelaybtnNewGame() {
 		// startGame runs first and resetScore after it, so the score is zeroed after the new round
 		// is set up.
 		yield return new WaitForSeconds(.3f);
