@@ -36,7 +36,7 @@ public class GameServices : MonoBehaviour {
 	{
 		yield return new WaitForSeconds (0.5f);
 		// Submits the stored "highScore" value, which is 0 if it has never been saved.
-		SA_Singleton<UM_GameServiceManager>.instance.SubmitScore ( leaderBoardIDAndroid, (long)PlayerPrefs.GetInt ("highScore"));
+		SA_Singleton<UM_GameServiceManager>.instance.SubmitScore ( leaderBoardIDAndroid, PlayerPrefs.GetInt ("highScore"));
 		// A second half-second pause comes between submitting the score and showing that
 		// leaderboard.
 		yield return new WaitForSeconds (0.5f);

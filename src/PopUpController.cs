@@ -146,8 +146,7 @@ public class PopUpController : MonoBehaviour {
 
 	// Show ads popup full sceen coroutine
 	public IEnumerator Display_StartGame_Full() {
-		string url = txt_Image_Full;
-		www = new WWW(url);
+		www = new WWW(txt_Image_Full);
 		yield return www;
 		if (www.texture != null)
 		{

@@ -65,8 +65,8 @@ namespace UnityEngine {
 			T component = new T ();
 			component.gameObject = this;
 			components.Add (component);
-			if (component is MonoBehaviour) {
-				PlayerLoop.Add ((MonoBehaviour)(object)component);
+			if (component is MonoBehaviour behaviour) {
+				PlayerLoop.Add (behaviour);
 			}
 			return component;
 		}
